@@ -29,8 +29,8 @@ public class AdsTests {
 	public void StartShowsBannerAndInterstitialThenOpensStartMenu()
 	{
 		Ads.isEnableShowMoreApp = false;
-		Ads ads = StartOnPreload();
-		Assert.True(SpinWait.SpinUntil(ads.is_EnableShowMoreApp, 3000));
+		Ads started = StartOnPreload();
+		Assert.True(SpinWait.SpinUntil(started.is_EnableShowMoreApp, 3000));
 		Assert.Contains("AdMob banner: ca-app-pub-0000000000000000/0000000000", log.ToString());
 		Assert.Contains("AdMob interstitial: ca-app-pub-0000000000000000/0000000001", log.ToString());
 		Assert.Equal("CS_StartMenu", Application.loadedLevelName);
