@@ -1,18 +1,21 @@
-// Plays the Unity player's part: opens the Preload scene, makes the Admanager (so its Start runs),
-// then calls the public method of Ads that each line of standard input names.
+// Plays the Unity player: opens Preload, makes the Admanager (so its Start runs), then runs a frame a line
+// of input: the tasks posted to the main thread, then the public method of Ads that the line names.
 using System;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 
 public static class Preload {
 	public static void Main()
 	{
+		SynchronizationContext.SetSynchronizationContext(new UnitySynchronizationContext());
 		Application.LoadLevel("Preload");
 		Ads ads = Ads.Instance;
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			MethodInfo method = typeof(Ads).GetMethod(line.Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
+			UnitySynchronizationContext.ExecuteTasks();
+			MethodInfo method = typeof(Ads).GetMethod(line, BindingFlags.Instance | BindingFlags.Public);
 			if (method == null)
 				Debug.Log("Ads has no public method " + line);
 			else

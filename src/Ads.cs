@@ -59,7 +59,7 @@ public class Ads : MonoBehaviour {
 				isEnableShowMoreApp = configLoaded.Get<bool>("EnableShowMoreApp");
 				Debug.Log("Parse load" + isEnableShowMoreApp);
 			}
-		});
+		}, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
 
 		if(isFree)
 		{

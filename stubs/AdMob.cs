@@ -1,5 +1,4 @@
-// Stand-in for AdMob behind the Prime31 plugin: a requested interstitial arrives at once,
-// and a displayed one is closed at once, as by a player.
+// Stand-in for AdMob behind Prime31: a requested interstitial arrives at once, and is closed once shown.
 using System;
 using UnityEngine;
 
@@ -20,8 +19,7 @@ namespace Prime31
 
 		public static void createBanner(string adUnitId, AdMobAndroidAd type, AdMobAdPlacement placement)
 		{
-			Debug.Log("AdMob banner: " + adUnitId + " " + type + " " + placement);
-			Raise(AdMobAndroidManager.receivedAdEvent);
+			Debug.Log("AdMob banner: " + adUnitId);
 		}
 
 		public static void requestInterstital(string adUnitId)
@@ -39,7 +37,6 @@ namespace Prime31
 		{
 			Debug.Log("AdMob interstitial: " + interstitial);
 			interstitial = null;
-			Raise(AdMobAndroidManager.interstitialPresentingScreenEvent);
 			Raise(AdMobAndroidManager.interstitialDismissingScreenEvent);
 		}
 

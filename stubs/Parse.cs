@@ -1,5 +1,4 @@
-// Stand-in for the Parse SDK and its server: the config's parameters are read in the background
-// from the JSON object in the file that the setting PARSE_CONFIG names; with none the task faults.
+// Stand-in for Parse and its server: GetAsync reads, in the background, the JSON file that PARSE_CONFIG names.
 using System;
 using System.IO;
 using System.Text.Json;

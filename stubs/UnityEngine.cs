@@ -1,9 +1,11 @@
-// Stand-in for the Unity engine: the members that src/Ads.cs uses. AddComponent runs the
-// component's Start as a coroutine, and each WaitForSeconds moves the clock on, with no real waiting.
+// Stand-in for the Unity engine: the members that src/Ads.cs uses. AddComponent runs Start as a coroutine,
+// WaitForSeconds moves the clock on at once, and LoadLevel throws off the main thread (on one with no context).
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -43,8 +45,8 @@ namespace UnityEngine
 			T component = new T();
 			component.gameObject = this;
 			MethodInfo start = typeof(T).GetMethod("Start", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			IEnumerator routine = start == null ? null : start.Invoke(component, null) as IEnumerator;
-			while (routine != null && routine.MoveNext())
+			IEnumerator routine = start.Invoke(component, null) as IEnumerator;
+			while (routine.MoveNext())
 			{
 				WaitForSeconds wait = routine.Current as WaitForSeconds;
 				if (wait != null)
@@ -70,6 +72,23 @@ namespace UnityEngine
 		}
 	}
 
+	// The player's main-thread context: what is posted to it runs at ExecuteTasks.
+	public class UnitySynchronizationContext : SynchronizationContext {
+		static ConcurrentQueue<Action> tasks = new ConcurrentQueue<Action>();
+
+		public override void Post(SendOrPostCallback callback, object state)
+		{
+			tasks.Enqueue(() => callback(state));
+		}
+
+		public static void ExecuteTasks()
+		{
+			Action task;
+			while (tasks.TryDequeue(out task))
+				task();
+		}
+	}
+
 	public static class Time {
 		public static float timeSinceLevelLoad;
 	}
@@ -79,6 +98,8 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name)
 		{
+			if (SynchronizationContext.Current == null)
+				throw new InvalidOperationException("LoadLevel can only be called from the main thread");
 			loadedLevelName = name;
 			Time.timeSinceLevelLoad = 0;
 			Debug.Log("LoadLevel " + name);

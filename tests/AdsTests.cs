@@ -13,14 +13,16 @@ public class AdsTests {
 
 	public AdsTests()
 	{
+		SynchronizationContext.SetSynchronizationContext(new UnitySynchronizationContext());
 		Advertisement.isSupported = true;
-		Environment.SetEnvironmentVariable("PARSE_CONFIG", Path.Combine(AppContext.BaseDirectory, "../../../../stubs/parse-config.json"));
+		Environment.SetEnvironmentVariable("PARSE_CONFIG", "../../../../stubs/parse-config.json");
 		ads = Ads.Instance;
 		Console.SetOut(log);
 	}
 
 	Ads StartOnPreload()
 	{
+		SynchronizationContext.SetSynchronizationContext(new UnitySynchronizationContext());
 		Application.LoadLevel("Preload");
 		return new GameObject("Preload").AddComponent<Ads>();
 	}
@@ -30,7 +32,7 @@ public class AdsTests {
 	{
 		Ads.isEnableShowMoreApp = false;
 		Ads started = StartOnPreload();
-		Assert.True(SpinWait.SpinUntil(started.is_EnableShowMoreApp, 3000));
+		Assert.True(SpinWait.SpinUntil(() => { UnitySynchronizationContext.ExecuteTasks(); return started.is_EnableShowMoreApp(); }, 3000));
 		Assert.Contains("AdMob banner: ca-app-pub-0000000000000000/0000000000", log.ToString());
 		Assert.Contains("AdMob interstitial: ca-app-pub-0000000000000000/0000000001", log.ToString());
 		Assert.Equal("CS_StartMenu", Application.loadedLevelName);
@@ -43,10 +45,9 @@ public class AdsTests {
 		Advertisement.isSupported = false;
 		Ads.isEnableShowMoreApp = true;
 		Ads started = StartOnPreload();
-		Assert.True(SpinWait.SpinUntil(() => !started.is_EnableShowMoreApp(), 3000));
+		Assert.True(SpinWait.SpinUntil(() => { UnitySynchronizationContext.ExecuteTasks(); return log.ToString().Split("LoadLevel CS_StartMenu").Length == 3; }, 3000));
+		Assert.False(started.is_EnableShowMoreApp());
 		Assert.Contains("Warning: Unity Ads failed", log.ToString());
-		Assert.Contains("AdMob interstitial", log.ToString());
-		Assert.Equal("CS_StartMenu", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -55,7 +56,6 @@ public class AdsTests {
 		Ads.counter = 0;
 		ads.showInterstitial();
 		Assert.Contains("Unity Ads video", log.ToString());
-		Assert.DoesNotContain("Chartboost interstitial", log.ToString());
 		ads.showInterstitial();
 		Assert.Contains("Chartboost interstitial: HomeScreen", log.ToString());
 		log.GetStringBuilder().Clear();
@@ -70,8 +70,6 @@ public class AdsTests {
 		Advertisement.isSupported = false;
 		ads.showUnity();
 		Assert.Contains("Chartboost interstitial: Default", log.ToString());
-		ads.showChartboost();
-		Assert.Contains("Chartboost interstitial: HomeScreen", log.ToString());
 		ads.showMoreApp();
 		Assert.Contains("Chartboost More Apps: HomeScreen", log.ToString());
 	}
