@@ -55,8 +55,7 @@ public class Ads : MonoBehaviour {
 				Application.LoadLevel (mainScene);
 			}
 			else {
-				ParseConfig configLoaded = t.Result;
-				isEnableShowMoreApp = configLoaded.Get<bool>("EnableShowMoreApp");
+				isEnableShowMoreApp = t.Result.Get<bool>("EnableShowMoreApp");
 				Debug.Log("Parse load" + isEnableShowMoreApp);
 			}
 		}, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
