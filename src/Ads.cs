@@ -148,8 +148,8 @@ public class Ads : MonoBehaviour {
 	void contentRequestFailedEvent(string placement, string error)
 	{
 	} 
-	// Called when chartboost Interstitial ad has been dimissed or clicked
-	void cb_dismiss(CBLocation cl)
+	// Called when chartboost Interstitial ad has been dismissed or clicked
+	void cb_dismiss(CBLocation location)
 	{
 		if(Application.loadedLevelName == "Preload") 
 		{
@@ -157,7 +157,7 @@ public class Ads : MonoBehaviour {
 		}
 	}
 	// Called when chartboost Interstitial ad has failed to load
-	void cb_failad(CBLocation cl, CBImpressionError er)
+	void cb_failad(CBLocation location, CBImpressionError error)
 	{
 		if(Application.loadedLevelName == "Preload") 
 		{
